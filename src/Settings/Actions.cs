@@ -1,0 +1,6 @@
+using System;
+
+namespace CALREBEX.Settings
+{
+    public delegate void Action();
+}

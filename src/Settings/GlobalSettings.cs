@@ -1,0 +1,13 @@
+using System;
+
+namespace CALREBEX.Settings
+{
+    /// <summary>
+    /// Built by XmlSerializer from the text returned for global settings, not read from disk.
+    /// </summary>
+    [Serializable]
+    public class GlobalSettings
+    {
+        public FTPSettings FTPSettings { get; set; }
+    }
+}
