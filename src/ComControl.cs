@@ -3,17 +3,19 @@ using System.Collections.Generic;
 using System.Text;
 using System.Threading;
 using System.IO.Ports;
+using System.Net.Sockets;
 using CALREBEX.Settings;
 
 namespace CALREBEX
 {
     /// <summary>
-    /// Drives the LED boards over one serial port. Each SportSourceMapping is one board address,
-    /// and every frame is sent to each mapping in turn.
+    /// Drives the LED boards over one serial port or one network connection. Each
+    /// SportSourceMapping is one board address, and every frame is sent to each mapping in turn.
     /// </summary>
     public class ComControl : Constants
     {
         private SerialPort comPort = null;
+        private TcpClient _networkClient = null;
         private ScoreBoard.Memory scoreBoard = new ScoreBoard.Memory();
         private List<SportSourceMapping> _supportedSports = new List<SportSourceMapping>();
         private int _comPortNum = -1;
@@ -49,10 +51,10 @@ namespace CALREBEX
 
         //network mode
         public ComControl(List<SportSourceMapping> supportedSports, string ipAddress, int networkPort)
+            : this(supportedSports, -1)
         {
-            // This constructor creates no buffers and keeps the list by reference. The address and
-            // port arguments are not stored.
-            this._supportedSports = supportedSports;
+            this.ipAddress = ipAddress;
+            _networkPortNum = networkPort;
         }
         #endregion
 
@@ -60,6 +62,15 @@ namespace CALREBEX
         {
             try
             {
+                if (_networkPortNum > -1)
+                {
+                    if (_networkClient == null)
+                    {
+                        _networkClient = new TcpClient(ipAddress, _networkPortNum);
+                    }
+                    return;
+                }
+
                 if (comPort == null)
                 {
                     // The line is set to 9600 baud, 7 data bits, even parity and one stop bit; the
@@ -328,7 +339,14 @@ namespace CALREBEX
         {
             try
             {
-                comPort.Close();
+                if (_networkPortNum > -1)
+                {
+                    _networkClient.Close();
+                }
+                else
+                {
+                    comPort.Close();
+                }
             }
             catch (Exception pe)
             {
@@ -476,6 +494,16 @@ namespace CALREBEX
         /// </summary>
         private void WriteToComPortSlowly(string contentToWrite)
         {
+            if (_networkPortNum > -1)
+            {
+                byte[] frame = Encoding.ASCII.GetBytes(contentToWrite);
+                lock (_networkClient)
+                {
+                    _networkClient.GetStream().Write(frame, 0, frame.Length);
+                }
+                return;
+            }
+
             lock (comPort)
             {
                 bool keepWriting = false;

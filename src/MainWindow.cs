@@ -927,6 +927,10 @@ namespace CALREBEX
 			}
 
 			SetupComControls();
+			foreach (ComControl _comControl in _comControls)
+			{
+				_comControl.Start();
+			}
 		}
 
 		/// <summary>
