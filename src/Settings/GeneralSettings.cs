@@ -773,6 +773,10 @@ namespace CALREBEX.Settings
             get
             {
                 System.Text.StringBuilder info = new System.Text.StringBuilder();
+                if (_messagesList == null)
+                {
+                    LoadMessages();
+                }
                 foreach (BarMessage barMessage in _messagesList)
                 {
                     info.Append('\n' + barMessage.MessageID + '|'
