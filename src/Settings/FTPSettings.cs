@@ -12,5 +12,10 @@ namespace CALREBEX.Settings
         public string Password { get; set; }
 
         public string UserName { get; set; }
+
+        /// <summary>
+        /// The FTP server's host (and ":port" where needed); the global settings may leave it out.
+        /// </summary>
+        public string Host { get; set; } = "ftp.scoreticker.example";
     }
 }

@@ -33,7 +33,7 @@ namespace CALREBEX.Web
                 {
                     return;
                 }
-                string ftp = "ftp.scoreticker.example";
+                string ftp = Settings.GeneralSettings.GlobalSettings.FTPSettings.Host;
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(new Uri("ftp://" + ftp + "/public_html/" + addFile.Name));
 
                 request.Credentials = new NetworkCredential(Settings.GeneralSettings.GlobalSettings.FTPSettings.UserName, Settings.GeneralSettings.GlobalSettings.FTPSettings.Password);
@@ -68,7 +68,6 @@ namespace CALREBEX.Web
         public static void Download(string localfilePath, string ftpFilePath)
         {
             FtpWebRequest request;
-            string ftp = "ftp.scoreticker.example";
 
             try
             {
@@ -76,7 +75,7 @@ namespace CALREBEX.Web
                     new FileStream(localfilePath, FileMode.Create);
 
                 request = (FtpWebRequest)WebRequest.Create(
-                    new Uri("ftp://" + ftp + "/" + ftpFilePath));
+                    new Uri("ftp://" + Settings.GeneralSettings.GlobalSettings.FTPSettings.Host + "/" + ftpFilePath));
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
                 request.UseBinary = true;
                 request.Credentials = new NetworkCredential(Settings.GeneralSettings.GlobalSettings.FTPSettings.UserName, Settings.GeneralSettings.GlobalSettings.FTPSettings.Password);
