@@ -132,42 +132,19 @@ namespace CALREBEX.Sports.Team
 			return conferences;
 		}
 
+		/// <summary>
+		/// The football conferences play basketball with the same schools, Notre Dame joining the ACC,
+		/// and the Big East besides.
+		/// </summary>
 		public static ArrayList NCAABasketballConferences()
 		{
-			ArrayList conferences = new ArrayList();
-			conferences.Add(new Conference("ACC", new Hashtable {
-				{ "BC", "Boston College" }, { "CAL", "California" }, { "CLEM", "Clemson" },
-				{ "DUKE", "Duke" }, { "FSU", "Florida State" }, { "GT", "Georgia Tech" },
-				{ "LOU", "Louisville" }, { "MIA", "Miami" }, { "NCST", "NC State" },
-				{ "UNC", "North Carolina" }, { "ND", "Notre Dame" }, { "PITT", "Pittsburgh" },
-				{ "SMU", "SMU" }, { "STAN", "Stanford" }, { "SYR", "Syracuse" },
-				{ "UVA", "Virginia" }, { "VT", "Virginia Tech" }, { "WAKE", "Wake Forest" } }));
+			ArrayList conferences = NCAAFootballConferences();
+			((Conference)conferences[0]).ConferenceTeams.Add("ND", "Notre Dame");
 			conferences.Add(new Conference("Big East", new Hashtable {
 				{ "BUT", "Butler" }, { "CONN", "UConn" }, { "CREI", "Creighton" },
 				{ "DEP", "DePaul" }, { "GTWN", "Georgetown" }, { "MARQ", "Marquette" },
 				{ "PROV", "Providence" }, { "SJU", "St. John's" }, { "HALL", "Seton Hall" },
 				{ "NOVA", "Villanova" }, { "XAV", "Xavier" } }));
-			conferences.Add(new Conference("Big Ten", new Hashtable {
-				{ "ILL", "Illinois" }, { "IND", "Indiana" }, { "IOWA", "Iowa" },
-				{ "MD", "Maryland" }, { "MICH", "Michigan" }, { "MSU", "Michigan State" },
-				{ "MINN", "Minnesota" }, { "NEB", "Nebraska" }, { "NW", "Northwestern" },
-				{ "OSU", "Ohio State" }, { "ORE", "Oregon" }, { "PSU", "Penn State" },
-				{ "PUR", "Purdue" }, { "RUT", "Rutgers" }, { "UCLA", "UCLA" },
-				{ "USC", "USC" }, { "WASH", "Washington" }, { "WIS", "Wisconsin" } }));
-			conferences.Add(new Conference("Big 12", new Hashtable {
-				{ "ARIZ", "Arizona" }, { "ASU", "Arizona State" }, { "BAY", "Baylor" },
-				{ "BYU", "BYU" }, { "CIN", "Cincinnati" }, { "COLO", "Colorado" },
-				{ "HOU", "Houston" }, { "ISU", "Iowa State" }, { "KU", "Kansas" },
-				{ "KSU", "Kansas State" }, { "OKST", "Oklahoma State" }, { "TCU", "TCU" },
-				{ "TTU", "Texas Tech" }, { "UCF", "UCF" }, { "UTAH", "Utah" },
-				{ "WVU", "West Virginia" } }));
-			conferences.Add(new Conference("SEC", new Hashtable {
-				{ "BAMA", "Alabama" }, { "ARK", "Arkansas" }, { "AUB", "Auburn" },
-				{ "FLA", "Florida" }, { "UGA", "Georgia" }, { "UK", "Kentucky" },
-				{ "LSU", "LSU" }, { "MISS", "Ole Miss" }, { "MSST", "Mississippi State" },
-				{ "MIZ", "Missouri" }, { "OU", "Oklahoma" }, { "SC", "South Carolina" },
-				{ "TENN", "Tennessee" }, { "TEX", "Texas" }, { "TAMU", "Texas A&M" },
-				{ "VAN", "Vanderbilt" } }));
 			return conferences;
 		}
 
