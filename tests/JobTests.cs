@@ -24,16 +24,14 @@ namespace CALREBEX.Tests
             return table.Rows.Cast<DataRow>().Select(row => (string)row[0]).ToArray();
         }
 
-        static List<ComControl> BoardsOnTheNetwork(MainWindow window, BoardListener board)
+        static void BoardsOnTheNetwork(MainWindow window, BoardListener board)
         {
             GeneralSettings.CommunicationType = GeneralSettings.CommunicationMode.Network;
             GeneralSettings.IPAddress = "127.0.0.1";
             GeneralSettings.NetworkPort = board.Port;
             GeneralSettings.MultiAddressSourceMapping.Clear();
             Call(window, "SetupComControls");
-            List<ComControl> controls = Get<List<ComControl>>(window, "_comControls");
-            controls.ForEach(control => control.Start());
-            return controls;
+            Get<List<ComControl>>(window, "_comControls").ForEach(control => control.Start());
         }
 
         [Fact]

@@ -127,7 +127,7 @@ namespace CALREBEX.Tests
     {
         readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
         readonly MemoryStream _received = new MemoryStream();
-        public bool Closed;
+        public volatile bool Closed;
 
         public BoardListener()
         {
