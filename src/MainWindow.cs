@@ -927,10 +927,11 @@ namespace CALREBEX
 			}
 
 			SetupComControls();
-			foreach (ComControl _comControl in _comControls)
-			{
-				_comControl.Start();
-			}
+			if (_authenticated)
+				foreach (ComControl _comControl in _comControls)
+				{
+					_comControl.Start();
+				}
 		}
 
 		/// <summary>

@@ -138,6 +138,9 @@ namespace CALREBEX.Tests
                     Get<TextBox>(settings, "txtIPAddress").Text = "127.0.0.1";
                     Get<NumericUpDown>(settings, "numNetworkPort").Value = board.Port;
                     Get<TextBox>(settings, "txtBackupServer").Text = WebStandIn;
+                    // The boards are driven only behind the licence check: passed, as a successful check sets it.
+                    Assert.True(Until(() => Get<Label>(window, "lblStatus").Text.Contains("Authenticating again in")));
+                    Set(window, "_authenticated", true);
                     Get<Button>(settings, "btnOk").PerformClick();
 
                     Assert.Contains("<BackupServer>" + WebStandIn + "</BackupServer>", File.ReadAllText(OpSystem.RelativePath + "localSettings.config"));

@@ -254,6 +254,32 @@ namespace CALREBEX.Tests
         }
 
         [Fact]
+        public void Boards_RebuiltBySettingsBeforeTheLicenceCheckHasPassedAreSentNothing()
+        {
+            using (BoardListener board = new BoardListener())
+            {
+                MainWindow window = new MainWindow();
+                try
+                {
+                    window.Show();
+                    GeneralSettings.CommunicationType = GeneralSettings.CommunicationMode.Network;
+                    GeneralSettings.IPAddress = "127.0.0.1";
+                    GeneralSettings.NetworkPort = board.Port;
+                    window.UpdateVisibleSettings();
+                    Sport nhl = Get<SportsManager>(window, "_sportsManager").GetOneSport("NHL");
+                    nhl.ShowAllGames = true;
+                    nhl.UpdateScores();
+                    Call(window, "UpdateGrid");
+                    Assert.False(Until(() => board.Text.Length > 0, 2), board.Text);
+                }
+                finally
+                {
+                    Close(window);
+                }
+            }
+        }
+
+        [Fact]
         public void SportsList_HoldsEveryLeagueWithItsConferencesAndTeams()
         {
             SportsManager manager = new SportsManager(new RequestUpdate(), new RequestUpdate());
