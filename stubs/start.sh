@@ -26,12 +26,12 @@ background() {   # runs a command in its own process group, keeping the group fo
 standins() {
 	stop
 	mkdir -p "$run/ftp/public_html" "$run/ftp/Garsatix/Version"
-	[ -f "$run/modemlines.so" ] || gcc -shared -fPIC -o "$run/modemlines.so" "$top/stubs/modemlines.c" -ldl || exit 1
+	[ "$run/modemlines.so" -nt "$top/stubs/modemlines.c" ] || gcc -shared -fPIC -o "$run/modemlines.so" "$top/stubs/modemlines.c" -ldl || exit 1
 	[ -f "$run/ftp/Garsatix/Version/Installer.exe" ] || mcs -nologo -out:"$run/ftp/Garsatix/Version/Installer.exe" "$top/stubs/Installer.cs" || exit 1
 	background /usr/bin/python3 "$top/stubs/web.py" "$web" "$run"
 	background /usr/bin/python3 "$top/stubs/ftp.py" "$run"
 	for n in $board_ports; do
-		background bash -c "while true; do socat -u PTY,link=/dev/ttyS$n,rawer OPEN:'$run/board-ttyS$n.bin',creat,append; sleep 0.2; done"
+		background socat -u PTY,link=/dev/ttyS$n,rawer OPEN:"$run/board-ttyS$n.bin",creat,append
 	done
 	background socat -u TCP-LISTEN:${board_tcp#*:},bind=${board_tcp%:*},reuseaddr,fork OPEN:"$run/board-network.bin",creat,append
 	sleep 1
