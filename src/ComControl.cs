@@ -145,9 +145,8 @@ namespace CALREBEX
                     command.Append('\x02');
                     command.Append("E");
                     command.Append(Constants.SPACE);
-                    // The clock is set as HHMM in 24-hour form, e.g. 9:05 becomes "0905". Now is
-                    // read twice, so a minute rollover between the reads can mix two times.
-                    command.Append(DateTime.Now.Hour.ToString().PadLeft(2, '0') + DateTime.Now.Minute.ToString().PadLeft(2, '0'));
+                    // The clock is set as HHMM in 24-hour form, e.g. 9:05 becomes "0905".
+                    command.Append(DateTime.Now.ToString("HHmm"));
                     command.Append('\x04');
 
                     //send the data
@@ -220,13 +219,13 @@ namespace CALREBEX
 
         public void SendBarMessage(char[] currentBarMessage)
         {
+            // ClearBoard loops over all mappings, so it runs once, before any board gets the message.
+            ClearBoard();
             foreach (SportSourceMapping sportMapping in _supportedSports)
             {
                 try
                 {
-                    // ClearBoard already loops over all mappings, so each outer pass clears every
-                    // board again.
-                    ClearBoard();
+                    scoreBoard.ClearMemory();
 
                     for (int i = 0; i < currentBarMessage.Length; i++)
                     {
@@ -311,6 +310,7 @@ namespace CALREBEX
                 command.Append('0');                    // set scroll mode
                 command.Append(mode);
                 command.Append('\x1c' + color);          // set color
+                command.Append(speed);                  // set speed
 
                 foreach (ScoreBoard.MemorySpot spot in scoreBoard.MemoryContents)
                 {
@@ -356,25 +356,28 @@ namespace CALREBEX
 
         /// <summary>
         /// Appends to every mapping that has this sport enabled. A name that matches no code is
-        /// silently ignored.
+        /// silently ignored. The lock keeps LoadScoreValues from reading a buffer while it grows.
         /// </summary>
         public void AddScoreToBuffer(string sportName, string scoreContent)
         {
-            foreach (SportSourceMapping section in _supportedSports)
+            lock (_bufferTable)
             {
-                //pretty much if these boards are linked up, they will always all be enabled/disabled at the same time, so either add it or don't
-                if (sportName == MLB && section.MLBEnabled ||
-                    sportName == NFL && section.NFLEnabled ||
-                    sportName == NBA && section.NBAEnabled ||
-                    sportName == NHL && section.NHLEnabled ||
-                    sportName == NcaaFootball && section.NCAAFootballEnabled ||
-                    sportName == NcaaBasketball && section.NCAABasketballEnabled ||
-                    sportName == NcaaHockey && section.NCAAHockeyEnabled ||
-                    sportName == PGA && section.PGAEnabled ||
-                    sportName == Nascar && section.NASCAREnabled ||
-                    sportName == CFL && section.CFLEnabled)
+                foreach (SportSourceMapping section in _supportedSports)
                 {
-                    _bufferTable[section].Append(scoreContent);
+                    //pretty much if these boards are linked up, they will always all be enabled/disabled at the same time, so either add it or don't
+                    if (sportName == MLB && section.MLBEnabled ||
+                        sportName == NFL && section.NFLEnabled ||
+                        sportName == NBA && section.NBAEnabled ||
+                        sportName == NHL && section.NHLEnabled ||
+                        sportName == NcaaFootball && section.NCAAFootballEnabled ||
+                        sportName == NcaaBasketball && section.NCAABasketballEnabled ||
+                        sportName == NcaaHockey && section.NCAAHockeyEnabled ||
+                        sportName == PGA && section.PGAEnabled ||
+                        sportName == Nascar && section.NASCAREnabled ||
+                        sportName == CFL && section.CFLEnabled)
+                    {
+                        _bufferTable[section].Append(scoreContent);
+                    }
                 }
             }
         }

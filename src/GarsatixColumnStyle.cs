@@ -57,7 +57,7 @@ namespace CALREBEX
         protected override void Paint(Graphics g, Rectangle Bounds,
                   CurrencyManager Source, int RowNum)
         {
-            Brush myBackBrush = new SolidBrush(Color.White);
+            Brush myBackBrush;
             // The cast throws if the cell holds anything other than a Boolean, including DBNull.
             Boolean myValue = (Boolean)GetColumnValueAtRow(Source, RowNum);
 
@@ -71,6 +71,7 @@ namespace CALREBEX
             Font myFont = new Font(FontFamily.GenericSansSerif, 8.25f);
 
             g.DrawString(myValue.ToString(), myFont, Brushes.Black, Bounds.X, Bounds.Y);
+            myFont.Dispose();
         }
 
 
@@ -80,7 +81,7 @@ namespace CALREBEX
                                       int RowNum,
                                       bool AlignToRight)
         {
-            Brush myBackBrush = new SolidBrush(Color.White);
+            Brush myBackBrush;
             Boolean myValue = (Boolean)GetColumnValueAtRow(Source, RowNum);
 
             if (myValue)
@@ -93,6 +94,7 @@ namespace CALREBEX
             Font myFont = new Font(FontFamily.GenericSansSerif, 8.25f);
 
             g.DrawString(myValue.ToString(), myFont, Brushes.Black, Bounds.X, Bounds.Y);
+            myFont.Dispose();
         }
 
         /// <summary>
@@ -165,6 +167,7 @@ namespace CALREBEX
 
                 //Use Brushes.Black for the text in this cell
                 g.DrawString(myRealStr, myFont, Brushes.Black, Bounds.X, Bounds.Y);    
+                myFont.Dispose();
             }
         }
 

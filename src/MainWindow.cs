@@ -329,10 +329,11 @@ namespace CALREBEX
 						}
 						// This runs for every sport, including hidden ones, which get an empty
 						// string, so a sport that was turned off sends an empty buffer.
-						foreach (ComControl _comControl in _comControls)
-						{
-							_comControl.AddScoreToBuffer(sport.Description, desc.ToString());
-						}
+						lock (_comControls)
+							foreach (ComControl _comControl in _comControls)
+							{
+								_comControl.AddScoreToBuffer(sport.Description, desc.ToString());
+							}
 
 					}
 					dataTable.AcceptChanges();
@@ -365,11 +366,15 @@ namespace CALREBEX
 
 		/// <summary>
 		/// Runs on its own thread because sending to serial or network boards can be slow; the
-		/// timer comes back only after every control has loaded its scores.
+		/// timer comes back only after every control has loaded its scores. It sends to a copy of
+		/// the list, so a rebuild of the controls meanwhile does not break the loop.
 		/// </summary>
 		private void SendScoresBackgroundThread(object sss)
 		{
-			foreach (ComControl _comControl in _comControls)
+			ComControl[] comControls;
+			lock (_comControls)
+				comControls = _comControls.ToArray();
+			foreach (ComControl _comControl in comControls)
 			{
 				_comControl.LoadScoreValues();
 			}
@@ -399,6 +404,7 @@ namespace CALREBEX
 			else
 			{
 				_clock.Tick -= new EventHandler(Timer_Tick);
+				_clock.Dispose();
 				_clock = new System.Windows.Forms.Timer();
 				_clock.Interval = ONE_SECOND_IN_MILLISECONDS;
 				_clock.Tick += new EventHandler(Timer_Tick);
@@ -470,8 +476,9 @@ namespace CALREBEX
 		}
 
 		/// <summary>
-		/// Loops until shutdown. On success it checks for a new version, starts the board controls,
-		/// asks for scores, then sleeps for a day before authenticating again. On failure it shows
+		/// Loops until shutdown. On success it checks for a new version (one found closes the program
+		/// and ends the loop), starts the board controls, asks for scores, then sleeps for a day
+		/// before authenticating again. On failure it shows
 		/// the register box, counts down 15 seconds, and stops the countdown early when the user
 		/// clicks Register.
 		/// </summary>
@@ -510,6 +517,7 @@ namespace CALREBEX
 							_installNewVersion = true;
 							this.UpdateStatusLabel("New version was found.  Program will exit to install new version.");
 							CloseProgram();
+							return;
 						}
 						else
 						{
@@ -535,7 +543,7 @@ namespace CALREBEX
 						}
 						// A fresh timer is created after every successful authentication,
 						// including the daily re-authentication.
-						SetupTimer();
+						TurnOnTimer();
 
 						//Put this thing back to sleep again for 24 hours
 						Thread.Sleep(REAUTHENTICATE_PERIOD);
@@ -755,10 +763,11 @@ namespace CALREBEX
 
 						if (GeneralSettings.CommunicationType == GeneralSettings.CommunicationMode.SingleSerial)
 						{
-							foreach (ComControl _comControl in _comControls)
-							{
-								_comControl.ClearBoard();
-							}
+							lock (_comControls)
+								foreach (ComControl _comControl in _comControls)
+								{
+									_comControl.ClearBoard();
+								}
 						}
 					}
 				}
@@ -786,10 +795,11 @@ namespace CALREBEX
 						{
 							UpdateStatus("Configuring board to display bar message.");
 
-							foreach (ComControl _comControl in _comControls)
-							{
-								_comControl.SendBarMessage(message.Message.ToCharArray());
-							}
+							lock (_comControls)
+								foreach (ComControl _comControl in _comControls)
+								{
+									_comControl.SendBarMessage(message.Message.ToCharArray());
+								}
 
 							_waitingTenSeconds = true;
 

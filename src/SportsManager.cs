@@ -190,14 +190,15 @@ namespace CALREBEX
 
             try
             {
-                string myMonth = System.DateTime.Now.Month.ToString();
-                string myDay = System.DateTime.Now.Day.ToString();
-                string myYear = System.DateTime.Now.Year.ToString();
+                System.DateTime now = System.DateTime.Now;
+                string myMonth = now.Month.ToString();
+                string myDay = now.Day.ToString();
+                string myYear = now.Year.ToString();
                 returnStr = myMonth + "/" + myDay + "/" + myYear;
 
-                int myHour = System.DateTime.Now.Hour;
-                int myMinute = System.DateTime.Now.Minute;
-                int mySecond = System.DateTime.Now.Second;
+                int myHour = now.Hour;
+                int myMinute = now.Minute;
+                int mySecond = now.Second;
                 string myLabel = " AM";
 
                 // Changes 24-hour time to 12-hour time: 0 becomes 12 AM, 12 stays 12 PM, and 13 to

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using CALREBEX.Settings;
 using CALREBEX.Sports;
@@ -113,6 +114,14 @@ namespace CALREBEX.Tests
                 Assert.True(Until(() => Uploaded(".data").Contains("\nMLB|N||N|0|NYY:||||\n")));
                 Assert.EndsWith("\nMessage1|0|||\nMessage2|0|||\nMessage3|0|||\nSunday|0|||\nMonday|0|||\nTuesday|0|||"
                     + "\nWednesday|0|||\nThursday|0|||\nFriday|0|||\nSaturday|0|||", Uploaded(".data"));
+
+                // Scores that come back before the window is shown reach its table through this thread only.
+                using (ChooseFavoritesWindow early = new ChooseFavoritesWindow(mlb, new RequestUpdate()))
+                {
+                    Thread.Sleep(1000);
+                    Assert.Empty(Rows(Get<DataTable>(early, "dataTable")));
+                    Assert.True(Until(() => Rows(Get<DataTable>(early, "dataTable")).Length > 0));
+                }
             }
             finally
             {
@@ -154,6 +163,26 @@ namespace CALREBEX.Tests
                     nhl.UpdateScores();
                     Call(window, "UpdateGrid");
                     Assert.True(Until(() => board.Text.Contains("BOS 3 TOR 2 F")));
+
+                    // A settings file that cannot be written keeps the window open; the bar's settings still go up.
+                    string config = OpSystem.RelativePath + "localSettings.config", saved = File.ReadAllText(config);
+                    Call(window, "Settings_Click", null, EventArgs.Empty);
+                    settings = Get<SettingsWindow>(window, "_settingsWindow");
+                    File.Delete(Path.Combine(Run, "ftp", "public_html", ".data"));
+                    File.Delete(config);
+                    Directory.CreateDirectory(config);
+                    try
+                    {
+                        Get<Button>(settings, "btnOk").PerformClick();
+                        Assert.True(settings.Visible);
+                        Assert.True(Until(() => Uploaded(".data").StartsWith("General|")));
+                    }
+                    finally
+                    {
+                        Directory.Delete(config);
+                        File.WriteAllText(config, saved);
+                        settings.Close();
+                    }
                 }
                 finally
                 {
@@ -170,6 +199,9 @@ namespace CALREBEX.Tests
             {
                 window.Show();
                 File.Delete(Path.Combine(Run, "ftp", "public_html", ".data"));
+                // Stored values above the boxes' ranges open and are kept.
+                GeneralSettings.MessageFrequency = 120;
+                GeneralSettings.GetMessage(GeneralSettings.MESSAGE2).UpdateMessage("Wings", 900);
                 Call(window, "Messages_Click", null, EventArgs.Empty);
                 MessagesWindow messages = Get<MessagesWindow>(window, "_messagesWindow");
                 Get<TextBox>(messages, "txtAnnouncement1").Text = "Happy hour" + Environment.NewLine + "4 to 7";
@@ -183,6 +215,7 @@ namespace CALREBEX.Tests
                 Assert.Equal(5, GeneralSettings.MessageFrequency);
                 Assert.True(Until(() => Uploaded(".data").Contains("\nMessage1|20|Happy hour\r4 to 7||")));
                 Assert.Contains("\nFriday|0|Live music||", Uploaded(".data"));
+                Assert.Contains("\nMessage2|900|Wings||", Uploaded(".data"));
             }
             finally
             {
@@ -254,6 +287,7 @@ namespace CALREBEX.Tests
                 try
                 {
                     window.Show();
+                    System.Windows.Forms.Timer firstClock = Get<System.Windows.Forms.Timer>(window, "_clock");
                     GeneralSettings.DisplaySportBeforeScores = true;
                     GeneralSettings.SpacesBetweenScores = 0;
                     BoardsOnTheNetwork(window, board);
@@ -269,6 +303,21 @@ namespace CALREBEX.Tests
                     Assert.Equal(new[] { "TitleBar%NFL", "HasFinished%    KC 24 BUF 20 F", "TitleBar%NCAA Football",
                         "HasFinished%    #3 UGA 31 #9 BAMA 24 F", "InProgress%    #1 OSU 17 MICH 10 3rd 8:40" }, Rows(Get<DataTable>(window, "dataTable")));
                     Assert.True(Until(() => board.Text.Contains("NFL Update\r\nKC 24 BUF 20 F\r\nNCAA Football Update\r\n#3 UGA")));
+                    // The clock that the update replaced is stopped.
+                    Assert.True(Until(() => Get<System.Windows.Forms.Timer>(window, "_clock") != firstClock));
+                    Assert.False(firstClock.Enabled);
+
+                    // Controls rebuilt while the scores are being sent, as the daily check does, let the send finish.
+                    Exception failed = null;
+                    Thread send = new Thread(() => { try { Call(window, "SendScoresBackgroundThread", (object)null); } catch (Exception e) { failed = e; } });
+                    lock (Get<object>(Get<List<ComControl>>(window, "_comControls")[0], "_bufferTable"))
+                    {
+                        send.Start();
+                        Assert.True(Until(() => send.ThreadState == ThreadState.WaitSleepJoin));
+                        Call(window, "SetupComControls");
+                    }
+                    Assert.True(Until(() => !send.IsAlive));
+                    Assert.Null(failed);
                 }
                 finally
                 {
@@ -285,6 +334,7 @@ namespace CALREBEX.Tests
                 GeneralSettings.CommunicationType = GeneralSettings.CommunicationMode.Network;
                 GeneralSettings.Mode = "Compressed Rotate";
                 GeneralSettings.Color = "Red";
+                GeneralSettings.Speed = 1;
                 ComControl control = new ComControl(new List<SportSourceMapping> { new SportSourceMapping { Destination = 10, NHLEnabled = true } }, "127.0.0.1", board.Port);
                 control.Start();
                 control.ClearBoard();
@@ -296,7 +346,7 @@ namespace CALREBEX.Tests
                 Assert.True(Until(() => board.Closed));
                 string sent = board.Text;
                 int layout = sent.IndexOf("\u0001Z0A\u0002E$AAU00FDFFFEBAU00FDFFFEABL007D0000");
-                int textFile = sent.IndexOf("\u0001Z0A\u0002AA\u001b0t\u001c1\u0010A\0");
+                int textFile = sent.IndexOf("\u0001Z0A\u0002AA\u001b0t\u001c1\u0015\u0010A\0");
                 int scores = sent.IndexOf("\u0001Z0A\u0002GABOS 3 TOR 2\0");
                 Assert.True(layout > 0 && textFile > layout && scores > textFile, sent);
                 Assert.DoesNotContain("NYK", sent);
@@ -320,12 +370,14 @@ namespace CALREBEX.Tests
                 Assert.Equal("Happy hour\r\nTrivia tonight", message.Message);
                 Assert.Equal(20, message.TimeDisplayed);
 
-                ComControl control = new ComControl(GeneralSettings.MapEverything, "127.0.0.1", board.Port);
+                ComControl control = new ComControl(new List<SportSourceMapping> { new SportSourceMapping { Destination = 1 }, new SportSourceMapping { Destination = 2 } }, "127.0.0.1", board.Port);
                 control.Start();
                 control.SendBarMessage(message.Message.ToCharArray());
                 control.Stop();
                 Assert.True(Until(() => board.Closed));
-                Assert.Contains("\u0001Z00\u0002AA\u001b0b\u001cC\u0010AHappy hour\r\nTrivia tonight\0", board.Text);
+                // Each board keeps the message: it is the last thing sent to its address.
+                foreach (string address in new[] { "\u0001Z01\u0002", "\u0001Z02\u0002" })
+                    Assert.Equal(board.Text.LastIndexOf(address), board.Text.IndexOf(address + "AA\u001b0b\u001cC\u0015\u0010AHappy hour\r\nTrivia tonight\0"));
             }
         }
 
@@ -368,6 +420,18 @@ namespace CALREBEX.Tests
             MainWindow window = null;
             try
             {
+                // An installer that cannot be downloaded leaves no file behind and no update.
+                File.Move(Path.Combine(served, "Installer.exe"), Path.Combine(served, "Installer.held"));
+                try
+                {
+                    Assert.False(WebStuff.CheckForUpdate());
+                    Assert.False(File.Exists(OpSystem.RelativePath + "Installer.exe"));
+                }
+                finally
+                {
+                    File.Move(Path.Combine(served, "Installer.held"), Path.Combine(served, "Installer.exe"));
+                }
+
                 Assert.True(WebStuff.CheckForUpdate());
                 Assert.Equal(File.ReadAllBytes(Path.Combine(served, "Installer.exe")), File.ReadAllBytes(OpSystem.RelativePath + "Installer.exe"));
                 Assert.True(File.Exists(OpSystem.RelativePath + "MELDALIONew.exe"));

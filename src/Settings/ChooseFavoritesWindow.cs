@@ -82,6 +82,9 @@ namespace CALREBEX.Settings
 			SetupGrid();
 
 			//regular mode stuff
+			// The handle is made first, so the thread's UpdateGrid always goes through Invoke to
+			// this thread, even when the scores come back before the dialog is shown.
+			CreateHandle();
 			myThread = new System.Threading.Thread(new System.Threading.ThreadStart(FavoritesThread));
 			// A background thread does not keep the process alive if the dialog closes before
 			// GetAllScores returns.
@@ -263,7 +266,7 @@ namespace CALREBEX.Settings
 					//the first node is the conference itself, and any children will be teams
 					TreeNode confNode = new TreeNode(conference.ConferenceName);
 					// An empty conference leaves both flags false and so comes up unchecked. In
-					// ReportFavoritesChange that node is then read as a leaf.
+					// ReportFavoritesChange that node is then read as a leaf, which has no Tag to add.
 					bool hasChecked = false;
 					bool hasUnChecked = false;
 
@@ -370,7 +373,7 @@ namespace CALREBEX.Settings
 					}
 					else
 					{
-						if (conf.Checked)
+						if (conf.Checked && conf.Tag != null)
 						{
 							//there will always be at least one, so check here
 							if (favString.Length > 0)

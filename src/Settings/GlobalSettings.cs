@@ -9,5 +9,10 @@ namespace CALREBEX.Settings
     public class GlobalSettings
     {
         public FTPSettings FTPSettings { get; set; }
+
+        /// <summary>
+        /// The password the heartbeat page takes; the global settings may leave it out.
+        /// </summary>
+        public string HeartbeatPassword { get; set; } = "YOUR_PASSWORD";
     }
 }

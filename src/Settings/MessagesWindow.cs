@@ -20,8 +20,8 @@ namespace CALREBEX.Settings
             InitializeComponent();
             _updateSettingsOnWeb = updateSettingsOnWeb;
             LoadMessages();
-            // numMinutes keeps the default 0 to 100 range. A stored frequency outside it throws
-            // here, outside any try.
+            // numMinutes keeps the default 0 to 100 range, raised to hold a larger stored frequency.
+            numMinutes.Maximum = Math.Max(numMinutes.Maximum, GeneralSettings.MessageFrequency);
             numMinutes.Value = GeneralSettings.MessageFrequency;
         }
 
@@ -54,8 +54,8 @@ namespace CALREBEX.Settings
             {
                 BarMessage message = GeneralSettings.GetMessage(messageID);
                 messageBox.Text = message.Message;
-                // The time boxes accept 0 to 600 seconds. A stored time outside that range throws
-                // here, so Tag stays unset for this box.
+                // The time boxes accept 0 to 600 seconds, raised to hold a longer stored time.
+                timeBox.Maximum = Math.Max(timeBox.Maximum, message.TimeDisplayed);
                 timeBox.Value = message.TimeDisplayed;
                 // SaveSettings writes the edits back through the BarMessage kept in Tag, so Tag
                 // must be set for every box before saving.

@@ -122,7 +122,10 @@ namespace CALREBEX.Settings
 
         }
 
-        private void SaveSettings()
+        /// <summary>
+        /// Returns false when something could not be saved; the error is logged.
+        /// </summary>
+        private bool SaveSettings()
         {
             try
             {
@@ -209,15 +212,6 @@ namespace CALREBEX.Settings
 
                 GeneralSettings.LocalSettings.BackupServer = txtBackupServer.Text;
 
-                // now save the xml file
-                FileStream fs = new FileStream(string.Format("{0}localSettings.config", OpSystem.RelativePath), FileMode.Create);
-
-                XmlSerializer xs = new XmlSerializer(typeof(LocalSettings));
-
-                xs.Serialize(fs, GeneralSettings.LocalSettings);
-
-                fs.Close();
-
                 // The flag is set under a lock on the shared request object, so whatever else
                 // reads or clears it does so under the same lock.
                 lock (_updateSettingsOnWeb)
@@ -229,10 +223,20 @@ namespace CALREBEX.Settings
                 {
                     _visibleSettingsChanged();
                 }
+
+                // now save the xml file, last, so a file that cannot be written skips none of the above
+                using (FileStream fs = new FileStream(string.Format("{0}localSettings.config", OpSystem.RelativePath), FileMode.Create))
+                {
+                    XmlSerializer xs = new XmlSerializer(typeof(LocalSettings));
+
+                    xs.Serialize(fs, GeneralSettings.LocalSettings);
+                }
+                return true;
             }
             catch (Exception ex)
             {
                 OpSystem.LogException(ex);
+                return false;
             }
         }
 
@@ -240,11 +244,18 @@ namespace CALREBEX.Settings
         private void btnOk_Click(object sender, EventArgs e)
         {
             // The buttons are disabled before saving, so a second click cannot start another save
-            // while this one runs.
+            // while this one runs. A failed save keeps the window open with them enabled again.
             btnCancel.Enabled = false;
             btnOk.Enabled = false;
-            SaveSettings();
-            Close();
+            if (SaveSettings())
+            {
+                Close();
+            }
+            else
+            {
+                btnCancel.Enabled = true;
+                btnOk.Enabled = true;
+            }
         }
 
         private void btnCancel_Click(object sender, EventArgs e)

@@ -148,6 +148,7 @@ namespace CALREBEX.Sports
 
             try
             {
+                justTitle = string.Empty;
                 if (raceTitle.Contains(" of "))
                 {
                     string[] titleSegments = raceTitle.Split(' ');
@@ -166,7 +167,6 @@ namespace CALREBEX.Sports
                         string goalLap = titleSegments[myOfIndex + 1];
 
                         int i = 0;
-                        justTitle = string.Empty;
 
                         while (i < myOfIndex - 1)
                         {

@@ -245,10 +245,9 @@ namespace CALREBEX.Sports {
 				if (posName > -1)
 					sportsLine = sportsLine.Substring(posName);
 				int posESPN = sportsLine.IndexOf("(");
-				// Substring starts at 1 to skip the leading space left by the previous step. If no
-				// space was found, the first character of the name is cut off instead.
+				// The leading space left by the previous step goes with the Trim below.
 				if (posESPN > -1)
-					sportsLine = sportsLine.Substring(1, posESPN - 1);
+					sportsLine = sportsLine.Substring(0, posESPN);
 			}
 			catch (Exception ex) {
 				OpSystem.LogException(ex);

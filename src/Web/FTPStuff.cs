@@ -44,17 +44,16 @@ namespace CALREBEX.Web
                 int buffLength = 2048;
                 byte[] buff = new byte[buffLength];
                 int contentLen;
-                FileStream fs = addFile.OpenRead();
-
-                Stream strm = request.GetRequestStream();
-                contentLen = fs.Read(buff, 0, buffLength);
-                while (contentLen != 0)
+                using (FileStream fs = addFile.OpenRead())
+                using (Stream strm = request.GetRequestStream())
                 {
-                    strm.Write(buff, 0, contentLen);
                     contentLen = fs.Read(buff, 0, buffLength);
+                    while (contentLen != 0)
+                    {
+                        strm.Write(buff, 0, contentLen);
+                        contentLen = fs.Read(buff, 0, buffLength);
+                    }
                 }
-                strm.Close();
-                fs.Close();
                 if (File.Exists(addFile.FullName))
                     File.Delete(addFile.FullName);                
 
@@ -68,10 +67,12 @@ namespace CALREBEX.Web
         public static void Download(string localfilePath, string ftpFilePath)
         {
             FtpWebRequest request;
+            FileStream localFileStream = null;
+            FtpWebResponse response = null;
 
             try
             {
-                FileStream localFileStream =
+                localFileStream =
                     new FileStream(localfilePath, FileMode.Create);
 
                 request = (FtpWebRequest)WebRequest.Create(
@@ -80,7 +81,7 @@ namespace CALREBEX.Web
                 request.UseBinary = true;
                 request.Credentials = new NetworkCredential(Settings.GeneralSettings.GlobalSettings.FTPSettings.UserName, Settings.GeneralSettings.GlobalSettings.FTPSettings.Password);
 
-                FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                response = (FtpWebResponse)request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
                 long cl = response.ContentLength;
                 int bufferSize = 2048;
@@ -102,6 +103,14 @@ namespace CALREBEX.Web
             catch (Exception ex)
             {
                 OpSystem.LogException(ex);
+                // A failed download leaves no file, so the caller's existence check sees the failure.
+                if (response != null)
+                    response.Close();
+                if (localFileStream != null)
+                {
+                    localFileStream.Close();
+                    File.Delete(localfilePath);
+                }
             }
         }
     }

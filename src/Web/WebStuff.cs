@@ -50,9 +50,9 @@ namespace CALREBEX.Web
 
         public static void DoHeartbeat(string barName, string LoggingInfo)
         {
-            string URL = string.Format("http://{0}/rwtsedit2.cgi?pword=YOUR_PASSWORD&user=",GeneralSettings.BaseUrl);
+            string URL = string.Format("http://{0}/rwtsedit2.cgi?pword={1}&user=",GeneralSettings.BaseUrl, HttpUtility.UrlEncode(GeneralSettings.GlobalSettings.HeartbeatPassword));
             string param = "&rwtsstring=";
-            string da = scrapeURL(URL + barName + param + LoggingInfo);
+            string da = scrapeURL(URL + HttpUtility.UrlEncode(barName) + param + HttpUtility.UrlEncode(LoggingInfo));
         }
 
         public static string RegisterSite(string siteName, string serialNumber)
