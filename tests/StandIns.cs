@@ -33,6 +33,8 @@ namespace CALREBEX.Tests
         public StandIns()
         {
             Script("standins");
+            // The new program of an update, as the start command serves it.
+            File.Copy(typeof(MainWindow).Assembly.Location, Path.Combine(Run, "ftp", "Garsatix", "Version", "MELDALIO.exe"), true);
             File.WriteAllText(OpSystem.RelativePath + "localSettings.config",
                 "<?xml version=\"1.0\"?>\n<LocalSettings><BackupServer>" + WebStandIn + "</BackupServer></LocalSettings>\n");
             GeneralSettings.BaseUrl = WebStandIn;
