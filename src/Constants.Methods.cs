@@ -1,9 +1,9 @@
-namespace CALREBEX._0
+namespace CALREBEX
 {
     /// <summary>
-    /// Holds no members yet; anything added here lives in namespace CALREBEX._0, not CALREBEX.
+    /// The methods and properties part of Constants; it holds no members yet.
     /// </summary>
-    class Constants
+    partial class Constants
     {
         #region Methods and Properties
         #endregion Methods and Properties

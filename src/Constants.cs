@@ -6,7 +6,7 @@ namespace CALREBEX
     /// Shared string and char constants. ComControl inherits this class to use the protected league
     /// codes without qualification.
     /// </summary>
-    public class Constants
+    public partial class Constants
     {
         //sports names
         protected const string MLB = "MLB";
