@@ -407,7 +407,6 @@ namespace CALREBEX
                     command.Append('\x02');                 //STX
                     command.Append("G");                     // send variable
                     command.Append(spot.MemoryName);    // variable name
-                    command.Append("");
                     command.Append(spot.MemoryValue);
                     command.Append('\x04');                 //EOT
 
@@ -518,7 +517,7 @@ namespace CALREBEX
                     //this mostly affects serial mode, because the data must be converted down from USB to serial
                     if (contentToWrite.Length > MAX_CHUNK_SIZE)
                     {
-                        comPort.Write(contentToWrite.ToString().Substring(0, MAX_CHUNK_SIZE));
+                        comPort.Write(contentToWrite.Substring(0, MAX_CHUNK_SIZE));
 
                         while (comPort.BytesToWrite > 0)
                         {

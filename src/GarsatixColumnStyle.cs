@@ -46,8 +46,7 @@ namespace CALREBEX
         protected override Size GetPreferredSize(Graphics g,
                                                  object Value)
         {
-            Size s = new Size(75, 16);
-            return s;
+            return new Size(75, 16);
         }
 
         /// <summary>

@@ -87,7 +87,7 @@ namespace CALREBEX
             // rather than the log.
             DirectoryInfo fileDir = new DirectoryInfo(myDirectory);
             FileInfo[] files = fileDir.GetFiles();
-            String fileContents = string.Empty; ;
+            String fileContents = string.Empty;
             try
             {
 

@@ -130,8 +130,6 @@ namespace CALREBEX
         {
             try
             {
-                StringBuilder HeartBeatMessage = new StringBuilder();
-
                 foreach (Sport someSports in _sportsList)
                 {
                     MainWindow.UpdateStatus("Updating " + someSports.Description  + " scores."); 
@@ -144,9 +142,7 @@ namespace CALREBEX
                 // heartbeat.
                 ScoresUpdated(); 
 
-                HeartBeatMessage.Append( GetIPAddress() );  
-               
-                Heartbeat(HeartBeatMessage.ToString()); 
+                Heartbeat(GetIPAddress()); 
             }
             catch (Exception e)
             {

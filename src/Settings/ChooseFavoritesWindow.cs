@@ -106,9 +106,9 @@ namespace CALREBEX.Settings
 				{
 					lblDisplayTop.Visible = true;
 					numDisplayTop.Visible = true;
-					// The decimal cast can throw if ShowTopSetting falls outside the control's
-					// Minimum/Maximum, which stay at their defaults of 0 to 100.
-					numDisplayTop.Value = (decimal)sport.ShowTopSetting;
+					// This can throw if ShowTopSetting falls outside the control's Minimum/Maximum,
+					// which stay at their defaults of 0 to 100.
+					numDisplayTop.Value = sport.ShowTopSetting;
 					break;
 				}
 			}

@@ -137,7 +137,7 @@ namespace CALREBEX.Settings
                     // or non-numeric value throws, and the outer catch then leaves the later
                     // fields of this line unchanged.
                     _spacesBetweenScores = Convert.ToInt16(settingsSplit[(int)Blocks.SPACES_BETWEEN]);
-                    _displaySportBeforeScores = (settingsSplit[(int)Blocks.DISPLAY_SPORT] == "Y" ? true : false);
+                    _displaySportBeforeScores = settingsSplit[(int)Blocks.DISPLAY_SPORT] == "Y";
                     // Color and Mode go through their setters, so unknown names keep the current
                     // value instead of throwing.
                     Color = settingsSplit[(int)Blocks.COLOR];

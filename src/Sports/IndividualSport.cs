@@ -197,7 +197,6 @@ namespace CALREBEX.Sports
                                 returnStatus = Event.GameStatus.HasFinished;
                             }
 
-                            _extraTitleInfo = string.Empty;
                             _extraTitleInfo = current + " of " + goal + " laps completed";
 
                         }

@@ -238,7 +238,6 @@ namespace CALREBEX.Sports {
 		/// <returns></returns>
 		public virtual string GetAthleteName(string sportsLine) {
 			try {
-				ArrayList athleteArray = new ArrayList();
 				// Drops everything before the first space. For "1 Jane Doe (USA)" this gives "
 				// Jane Doe (USA)".
 				int posName = sportsLine.IndexOf(" ");

@@ -83,7 +83,6 @@ namespace CALREBEX.Web
 
                 response = (FtpWebResponse)request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
-                long cl = response.ContentLength;
                 int bufferSize = 2048;
                 int readCount;
                 byte[] buffer = new byte[bufferSize];

@@ -52,7 +52,7 @@ namespace CALREBEX.Web
         {
             string URL = string.Format("http://{0}/rwtsedit2.cgi?pword={1}&user=",GeneralSettings.BaseUrl, HttpUtility.UrlEncode(GeneralSettings.GlobalSettings.HeartbeatPassword));
             string param = "&rwtsstring=";
-            string da = scrapeURL(URL + HttpUtility.UrlEncode(barName) + param + HttpUtility.UrlEncode(LoggingInfo));
+            scrapeURL(URL + HttpUtility.UrlEncode(barName) + param + HttpUtility.UrlEncode(LoggingInfo));
         }
 
         public static string RegisterSite(string siteName, string serialNumber)
