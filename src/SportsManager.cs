@@ -375,7 +375,7 @@ namespace CALREBEX
                         continue;
 
                     string[] someArray =  oneSetting.Split('|'); 
-                    string sportsName = someArray[0];
+                    string sportsName = someArray[SETTING_OR_SPORTS_NAME_BLOCK];
                     Sport sportsType = this.GetOneSport(sportsName);
 
                     if (sportsType == null)

@@ -131,7 +131,7 @@ namespace CALREBEX.Settings
         {
             try
             {
-                if (settingsSplit[0] == GENERAL_SETTING)
+                if (settingsSplit[(int)Blocks.TITLE] == GENERAL_SETTING)
                 {
                     // Convert.ToInt16 limits the spacing value to the short range. An out-of-range
                     // or non-numeric value throws, and the outer catch then leaves the later
@@ -172,11 +172,11 @@ namespace CALREBEX.Settings
                         ? settingsSplit[(int)Blocks.NetworkAddress]
                         : string.Empty;
                 }
-                else if (settingsSplit[0] == COMM_SETTINGS)
+                else if (settingsSplit[(int)Blocks.TITLE] == COMM_SETTINGS)
                 {
                     MultiComPortSourceMapping.Add(DecodeSportMapping(settingsSplit));
                 }
-                else if (settingsSplit[0] == ADDRESS_SETTINGS)
+                else if (settingsSplit[(int)Blocks.TITLE] == ADDRESS_SETTINGS)
                 {
                     MultiAddressSourceMapping.Add(DecodeSportMapping(settingsSplit));
                 }
