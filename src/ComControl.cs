@@ -508,9 +508,9 @@ namespace CALREBEX
 
             lock (comPort)
             {
-                bool keepWriting = false;
+                bool allWritten = false;
 
-                while (!keepWriting)
+                while (!allWritten)
                 {
                     //write the memory out in chucks at a time
                     //if the chunk size is too big, the FIFO in the com port or in the Windows port driver fills up, and data is dropped
@@ -535,7 +535,7 @@ namespace CALREBEX
                             Thread.Sleep(50);
                         }
 
-                        keepWriting = true;
+                        allWritten = true;
                     }
                 }
             }

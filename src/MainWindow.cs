@@ -73,7 +73,7 @@ namespace CALREBEX
 		private DataTable dataTable = new DataTable();
 		private System.Windows.Forms.Timer _clock;
 		private List<ComControl> _comControls = new List<ComControl>();
-		private static UpdateStatusLabelDelegate ad;
+		private static UpdateStatusLabelDelegate _statusChanged;
 		public delegate void UpdateGridDelegate();
 		public delegate void UpdateRegisterInfoDelegate(Boolean visible);
 		private delegate void GeneralUpdateDelegate();
@@ -86,25 +86,25 @@ namespace CALREBEX
 		{
 			add
 			{
-				UpdateStatusLabelDelegate oldd, newd;
+				UpdateStatusLabelDelegate oldHandlers, newHandlers;
 				
 				do
 				{
-					oldd = ad;
-					newd = (UpdateStatusLabelDelegate)Delegate.Combine(oldd, value);
+					oldHandlers = _statusChanged;
+					newHandlers = (UpdateStatusLabelDelegate)Delegate.Combine(oldHandlers, value);
 				}
-				while (Interlocked.CompareExchange(ref ad, newd, oldd) != oldd);
+				while (Interlocked.CompareExchange(ref _statusChanged, newHandlers, oldHandlers) != oldHandlers);
 			}
 			remove
 			{
-				UpdateStatusLabelDelegate oldd, newd;
+				UpdateStatusLabelDelegate oldHandlers, newHandlers;
 				
 				do
 				{
-					oldd = ad;
-					newd = (UpdateStatusLabelDelegate)Delegate.Remove(oldd, value);
+					oldHandlers = _statusChanged;
+					newHandlers = (UpdateStatusLabelDelegate)Delegate.Remove(oldHandlers, value);
 				}
-				while (Interlocked.CompareExchange(ref ad, newd, oldd) != oldd);
+				while (Interlocked.CompareExchange(ref _statusChanged, newHandlers, oldHandlers) != oldHandlers);
 			}
 		}
 		private Boolean _running = true;
@@ -369,7 +369,7 @@ namespace CALREBEX
 		/// timer comes back only after every control has loaded its scores. It sends to a copy of
 		/// the list, so a rebuild of the controls meanwhile does not break the loop.
 		/// </summary>
-		private void SendScoresBackgroundThread(object sss)
+		private void SendScoresBackgroundThread(object boardText)
 		{
 			ComControl[] comControls;
 			lock (_comControls)
@@ -662,7 +662,7 @@ namespace CALREBEX
 		{
 			try
 			{
-				ad(newStatus);
+				_statusChanged(newStatus);
 			}
 			catch (Exception ex)
 			{

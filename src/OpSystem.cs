@@ -207,8 +207,8 @@ namespace CALREBEX
             try
             {
                 easternTime = easternTime.Trim();
-                String[] temp0 = easternTime.Split(' ');
-                foreach (String s in temp0)
+                String[] words = easternTime.Split(' ');
+                foreach (String s in words)
                 {
                     if (s.Contains(":"))
                     {
@@ -218,9 +218,9 @@ namespace CALREBEX
                 }
                 // Hours above 23, minutes above 59 or non-numeric parts make the DateTime
                 // constructor or Convert throw. The failure is logged and the input is returned.
-                String[] temp = easternTime.Split(new char[] { ':' });
-                int myHour = Convert.ToInt32(temp[0]);
-                int myMin = Convert.ToInt32(temp[1]);
+                String[] hourAndMinute = easternTime.Split(new char[] { ':' });
+                int myHour = Convert.ToInt32(hourAndMinute[0]);
+                int myMin = Convert.ToInt32(hourAndMinute[1]);
                 // The date is fixed and only Hour is read later. A real DateTime is used so
                 // AddHours wraps past midnight: 1:15 minus 3 becomes 22:15.
                 DateTime racedateTime = new DateTime(1979, 10, 4, myHour, myMin, 0, DateTimeKind.Local);
@@ -257,7 +257,7 @@ namespace CALREBEX
                     racedateTime = racedateTime.AddHours(12);
                 }
                 // Minutes are copied as text from the input, so "7:05" keeps its leading zero.
-                ret = racedateTime.Hour + ":" + temp[1];
+                ret = racedateTime.Hour + ":" + hourAndMinute[1];
 
             }
             catch (Exception ex)

@@ -374,19 +374,19 @@ namespace CALREBEX
                     if (oneSetting == string.Empty)
                         continue;
 
-                    string[] someArray =  oneSetting.Split('|'); 
-                    string sportsName = someArray[SETTING_OR_SPORTS_NAME_BLOCK];
+                    string[] settingBlocks =  oneSetting.Split('|'); 
+                    string sportsName = settingBlocks[SETTING_OR_SPORTS_NAME_BLOCK];
                     Sport sportsType = this.GetOneSport(sportsName);
 
                     if (sportsType == null)
                     {
                        
-                       CALREBEX.Settings.GeneralSettings.UpdateSettings(someArray);
+                       CALREBEX.Settings.GeneralSettings.UpdateSettings(settingBlocks);
                     }
                     else
                     {
 
-                         sportsType.UpdateSettings(someArray);                       
+                         sportsType.UpdateSettings(settingBlocks);                       
                     }
                 }
             }

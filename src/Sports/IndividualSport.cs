@@ -221,19 +221,19 @@ namespace CALREBEX.Sports
         /// </summary>
         private int DeterminePlace(string raceLine)
         {
-            int myInt = Int32.MaxValue;
+            int place = Int32.MaxValue;
 
             try
             {
                 string strValue = raceLine.Substring(0, raceLine.IndexOf(" "));
-                myInt = System.Convert.ToInt32(strValue);
+                place = System.Convert.ToInt32(strValue);
             }
             catch (Exception e)
             {
                 OpSystem.LogException(e);
             }
 
-            return myInt;
+            return place;
         }
     }
 
@@ -277,10 +277,10 @@ namespace CALREBEX.Sports
                         continue;
                     }
 
-                    string myScore = string.Empty;
-                    Event.GameStatus myStatus = DetermineGolferStatus(score, out myScore);
+                    string teeTime = string.Empty;
+                    Event.GameStatus myStatus = DetermineGolferStatus(score, out teeTime);
 
-                    if (myScore == string.Empty)
+                    if (teeTime == string.Empty)
                     {
                         tempList.Add(new Event(score.Trim(), myStatus)); 
                     }
@@ -288,7 +288,7 @@ namespace CALREBEX.Sports
                     {
                         // A tee time found in parentheses is swapped in the row text for its
                         // local-time-zone form.
-                        tempList.Add(new Event(score.Trim().Replace(myScore, OpSystem.ConvertToLocalTimeZone(myScore)), myStatus)); 
+                        tempList.Add(new Event(score.Trim().Replace(teeTime, OpSystem.ConvertToLocalTimeZone(teeTime)), myStatus)); 
                     }
                 }
             }
@@ -329,16 +329,16 @@ namespace CALREBEX.Sports
 
                     if (ShowAllGames)
                     {
-                        string myScore = string.Empty;
-                        Event.GameStatus myStatus = DetermineGolferStatus(score, out myScore);
+                        string teeTime = string.Empty;
+                        Event.GameStatus myStatus = DetermineGolferStatus(score, out teeTime);
 
-                        if (myScore == string.Empty)
+                        if (teeTime == string.Empty)
                         {
                             _scoresList.Add(new Event(score.Trim(), myStatus));
                         }
                         else
                         {
-                            _scoresList.Add(new Event(score.Trim().Replace(myScore, OpSystem.ConvertToLocalTimeZone(myScore)), myStatus));
+                            _scoresList.Add(new Event(score.Trim().Replace(teeTime, OpSystem.ConvertToLocalTimeZone(teeTime)), myStatus));
                         }
                     }
                     else
@@ -347,16 +347,16 @@ namespace CALREBEX.Sports
                         {
                             if (DeterminePlace(score) <= _showTopSetting)
                             {
-                                string myScore = string.Empty;
-                                Event.GameStatus myStatus = DetermineGolferStatus(score, out myScore);
+                                string teeTime = string.Empty;
+                                Event.GameStatus myStatus = DetermineGolferStatus(score, out teeTime);
 
-                                if (myScore == string.Empty)
+                                if (teeTime == string.Empty)
                                 {
                                     _scoresList.Add(new Event(score.Trim(), myStatus));
                                 }
                                 else
                                 {
-                                    _scoresList.Add(new Event(score.Trim().Replace(myScore, OpSystem.ConvertToLocalTimeZone(myScore)), myStatus));
+                                    _scoresList.Add(new Event(score.Trim().Replace(teeTime, OpSystem.ConvertToLocalTimeZone(teeTime)), myStatus));
                                 }
 
                                 continue;
@@ -367,16 +367,16 @@ namespace CALREBEX.Sports
                         {
                             if (score.Contains(myName))
                             {
-                                string myScore = string.Empty;
-                                Event.GameStatus myStatus = DetermineGolferStatus(score, out myScore);
+                                string teeTime = string.Empty;
+                                Event.GameStatus myStatus = DetermineGolferStatus(score, out teeTime);
 
-                                if (myScore == string.Empty)
+                                if (teeTime == string.Empty)
                                 {
                                     _scoresList.Add(new Event(score.Trim(), myStatus));
                                 }
                                 else
                                 {
-                                    _scoresList.Add(new Event(score.Trim().Replace(myScore, OpSystem.ConvertToLocalTimeZone(myScore)), myStatus));
+                                    _scoresList.Add(new Event(score.Trim().Replace(teeTime, OpSystem.ConvertToLocalTimeZone(teeTime)), myStatus));
                                 }
                             }
                         }
@@ -391,7 +391,7 @@ namespace CALREBEX.Sports
 
         private int DeterminePlace(string golfLine)
         {
-            int myInt = Int32.MaxValue;
+            int place = Int32.MaxValue;
 
             int spaceIndex = golfLine.IndexOf(" ");
             
@@ -408,7 +408,7 @@ namespace CALREBEX.Sports
 
                 try
                 {
-                    myInt = System.Convert.ToInt32(strValue);
+                    place = System.Convert.ToInt32(strValue);
                 }
                 catch (Exception e)
                 {
@@ -416,7 +416,7 @@ namespace CALREBEX.Sports
                 }
             }
 
-            return myInt;
+            return place;
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace CALREBEX.Sports
         /// </summary>
         private Event.GameStatus DetermineGolferStatus(string golfLine, out string teeTime)
         {
-            Event.GameStatus myEvent = Event.GameStatus.HasFinished;
+            Event.GameStatus golferStatus = Event.GameStatus.HasFinished;
             teeTime = string.Empty;
 
             try
@@ -443,7 +443,7 @@ namespace CALREBEX.Sports
                     if (sub.Contains(":"))
                     {
                         teeTime = sub;
-                        myEvent = Event.GameStatus.HasNotStarted;
+                        golferStatus = Event.GameStatus.HasNotStarted;
                     }
                     else
                     {
@@ -452,8 +452,8 @@ namespace CALREBEX.Sports
                         {                        
                             if (sub == "E")
                             {
-                                myEvent = Event.GameStatus.InProgress;
-                                return myEvent;
+                                golferStatus = Event.GameStatus.InProgress;
+                                return golferStatus;
                             }
 
                             try
@@ -462,16 +462,16 @@ namespace CALREBEX.Sports
 
                                 if (playedInt > 18)
                                 {
-                                    myEvent = Event.GameStatus.HasFinished;
+                                    golferStatus = Event.GameStatus.HasFinished;
                                 }
                                 else
                                 {
-                                    myEvent = Event.GameStatus.InProgress;
+                                    golferStatus = Event.GameStatus.InProgress;
                                 }
                             }
                             catch
                             {
-                                myEvent = Event.GameStatus.HasFinished;
+                                golferStatus = Event.GameStatus.HasFinished;
                             }
 
                         } //ending if length > 0
@@ -479,7 +479,7 @@ namespace CALREBEX.Sports
                 } //ending if first and second > -1
                 else 
                 {
-                   myEvent = Event.GameStatus.HasNotStarted;
+                   golferStatus = Event.GameStatus.HasNotStarted;
                 }
             }
             catch (Exception e)
@@ -487,7 +487,7 @@ namespace CALREBEX.Sports
                 OpSystem.LogException(e);
             }
 
-            return myEvent;
+            return golferStatus;
         }
     }
 }

@@ -183,17 +183,17 @@ namespace CALREBEX.Sports
 							string[] parsedDate = ScoreTok.Split('/');
 							try
 							{
-								int date = Convert.ToInt32(parsedDate[0]);
+								int month = Convert.ToInt32(parsedDate[0]);
 								int day = Convert.ToInt32(parsedDate[1]);
 				
-								if ((date == 1 || date == 2) && (DateTime.Today.Month == 10 || DateTime.Today.Month == 11 || DateTime.Today.Month == 12))
+								if ((month == 1 || month == 2) && (DateTime.Today.Month == 10 || DateTime.Today.Month == 11 || DateTime.Today.Month == 12))
 								{
 									isDate = true;
 									status = Event.GameStatus.Future;
 								}
-								else if (date != DateTime.Today.Month || day !=  DateTime.Today.Day)
+								else if (month != DateTime.Today.Month || day !=  DateTime.Today.Day)
 								{						
-									if (!(DateTime.Today.Month > date || (DateTime.Today.Month == 1 && date == 12) || (date == DateTime.Today.Month && DateTime.Today.Day > day)))
+									if (!(DateTime.Today.Month > month || (DateTime.Today.Month == 1 && month == 12) || (month == DateTime.Today.Month && DateTime.Today.Day > day)))
 									{								
 										isDate = true;
 										status = Event.GameStatus.Future;
