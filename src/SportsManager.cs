@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Text;
-using System.Data.OleDb;
 
 using System.Net;
 using CALREBEX.Web;

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Text;
 using System.Data;
-using System.Data.SqlClient;
-using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Threading;
 using System.ComponentModel;
